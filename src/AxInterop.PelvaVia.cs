@@ -159,6 +159,100 @@ namespace AxPelvaVia
         }
     }
 
+    /// <summary>
+    /// Windows Forms host of the well-log ActiveX control. It raises the control's events with
+    /// itself as sender.
+    /// </summary>
+    public class AxQuareDex : System.Windows.Forms.AxHost
+    {
+        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+
+        private AxQuareDexEventMulticaster eventMulticaster;
+
+        /// <summary>
+        /// The all-zero class id is a placeholder for the registered control's class id.
+        /// </summary>
+        public AxQuareDex() :
+                base("00000000-0000-0000-0000-000000000000")
+        {
+        }
+
+        public event _DBYLogEvents_CurveSelectedEventHandler CurveSelected;
+
+        public event _DBYLogEvents_PointChangeEventHandler PointChange;
+
+        public event _DBYLogEvents_CurveSettingChangedEventHandler CurveSettingChanged;
+
+        public event _DBYLogEvents_ZoneChangedEventHandler ZoneChanged;
+
+        public event _DBYLogEvents_CursorMoveEventHandler CursorMove;
+
+        public event _DBYLogEvents_KeyUpEventHandler KeyUpEvent;
+
+        /// <summary>
+        /// Called by AxHost when the control is created: connects the multicaster to the
+        /// control's event source.
+        /// </summary>
+        protected override void CreateSink()
+        {
+            this.eventMulticaster = new AxQuareDexEventMulticaster(this);
+            this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.GetOcx(), this.eventMulticaster, typeof(PelvaVia._DBYLogEvents));
+        }
+
+        protected override void DetachSink()
+        {
+            this.cookie.Disconnect();
+        }
+
+        internal void RaiseOnCurveSelected(object sender, _DBYLogEvents_CurveSelectedEvent e)
+        {
+            if (this.CurveSelected != null)
+            {
+                this.CurveSelected(sender, e);
+            }
+        }
+
+        internal void RaiseOnPointChange(object sender, _DBYLogEvents_PointChangeEvent e)
+        {
+            if (this.PointChange != null)
+            {
+                this.PointChange(sender, e);
+            }
+        }
+
+        internal void RaiseOnCurveSettingChanged(object sender, _DBYLogEvents_CurveSettingChangedEvent e)
+        {
+            if (this.CurveSettingChanged != null)
+            {
+                this.CurveSettingChanged(sender, e);
+            }
+        }
+
+        internal void RaiseOnZoneChanged(object sender, _DBYLogEvents_ZoneChangedEvent e)
+        {
+            if (this.ZoneChanged != null)
+            {
+                this.ZoneChanged(sender, e);
+            }
+        }
+
+        internal void RaiseOnCursorMove(object sender, _DBYLogEvents_CursorMoveEvent e)
+        {
+            if (this.CursorMove != null)
+            {
+                this.CursorMove(sender, e);
+            }
+        }
+
+        internal void RaiseOnKeyUpEvent(object sender, _DBYLogEvents_KeyUpEvent e)
+        {
+            if (this.KeyUpEvent != null)
+            {
+                this.KeyUpEvent(sender, e);
+            }
+        }
+    }
+
     public delegate void _DBYLogEvents_CursorMoveEventHandler(object sender, _DBYLogEvents_CursorMoveEvent e);
 
     public delegate void _DBYLogEvents_CurveSelectedEventHandler(object sender, _DBYLogEvents_CurveSelectedEvent e);
