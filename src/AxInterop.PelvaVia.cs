@@ -167,8 +167,6 @@ namespace AxPelvaVia
     {
         private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
 
-        private AxQuareDexEventMulticaster eventMulticaster;
-
         /// <summary>
         /// The all-zero class id is a placeholder for the registered control's class id.
         /// </summary>
@@ -195,8 +193,8 @@ namespace AxPelvaVia
         /// </summary>
         protected override void CreateSink()
         {
-            this.eventMulticaster = new AxQuareDexEventMulticaster(this);
-            this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.GetOcx(), this.eventMulticaster, typeof(PelvaVia._DBYLogEvents));
+            AxQuareDexEventMulticaster eventMulticaster = new AxQuareDexEventMulticaster(this);
+            this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.GetOcx(), eventMulticaster, typeof(PelvaVia._DBYLogEvents));
         }
 
         protected override void DetachSink()
