@@ -121,9 +121,7 @@ namespace AxPelvaVia
         {
             // A new event object is built for each callback, so field changes made by handlers
             // never carry over to the next event.
-            _DBYLogEvents_PointChangeEvent e = new 
-                                                      _DBYLogEvents_PointChangeEvent
-                                                      (curve, oldValue, newValue, index, cancel);
+            _DBYLogEvents_PointChangeEvent e = new _DBYLogEvents_PointChangeEvent(curve, oldValue, newValue, index, cancel);
             parent.RaiseOnPointChange(parent, e);
             // Copies the handler's cancel value back through the ref parameter so the control sees
             // the host's decision. Without it, setting e.cancel in a handler would have no effect
